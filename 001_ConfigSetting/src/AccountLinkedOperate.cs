@@ -72,9 +72,9 @@ namespace ConfigSetting
 
         /// <summary>
         /// Upserts by type: an existing item of the same type gets its ID replaced, otherwise a new
-        /// item is appended. Items absent from objData are kept.
+        /// item is appended. Items absent from objData are kept. Returns true once the file is saved.
         /// </summary>
-        public static void UpdataLinkedNumberConfig(List<AccountLinked> objData)
+        public static bool UpdataLinkedNumberConfig(List<AccountLinked> objData)
         {
             List<AccountLinked> objLinkedList = new List<AccountLinked>();
             string strFile = System.IO.Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_LinkedSetting);
@@ -109,6 +109,7 @@ namespace ConfigSetting
             }
 
             objDoc.Save(strFile);
+            return true;
         }
            
 

@@ -1,7 +1,5 @@
 namespace WelreTro.Components
 {
-    using WPFSamplesLib.Interactivity;   //引用微软WPF交互性指南
-
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Input;

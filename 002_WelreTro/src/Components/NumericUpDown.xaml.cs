@@ -10,7 +10,6 @@ namespace WelreTro.Components
     using System.Windows.Input;
     using System.Windows.Media.Animation;
     
-    using WPFSamplesLib.Interactivity;   //引用微软WPF交互性
     using WelreTro.Comm;
 
     /// <summary>

@@ -15,6 +15,7 @@ using ConfigSetting.Comm;
 using System.IO;
 using System.Diagnostics;
 using System.Net.Sockets;
+using Account = WelreTro.Entity.Account;
 namespace WelreTro.ViewModel
 {
     public class AccountVM : BaseVM, System.ComponentModel.IDataErrorInfo
@@ -220,7 +221,7 @@ namespace WelreTro.ViewModel
 
             AccountLinked item = new AccountLinked()
                 {
-                    objType = LinkedType.Mobile,    //类型
+                    objType = LinkedType.phone,    //类型
                     strNumber = PhoneNum,           //内容
                 };
                 itemlist.Add(item);

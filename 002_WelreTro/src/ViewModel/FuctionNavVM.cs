@@ -20,6 +20,10 @@ using ConfigSetting.Comm;
 using DSClient_Database;
 using DSClient_Database.Comm;
 using DS_Connect;
+using Account = WelreTro.Entity.Account;
+using ListObject = WelreTro.Entity.ListObject;
+using SysSetting = ConfigSetting.Comm.SysSetting;
+using ConfigCheckInfo = ConfigSetting.Comm.ConfigCheckInfo;
 namespace WelreTro.ViewModel
 {
 public class FuctionNavVM : BaseVM, IDataErrorInfo
@@ -304,7 +308,7 @@ set
 this.keywordChecked = value;
 if (!AddKeyword)
 {
-SexFilterOperate.SetSexFilterIsEnable(SexFilterOperate.sexType.KeyWord, value);
+SexFilterOperate.SetSexFilterIsEnable(SexFilterOperate.sexType.keyword, value);
 }
 this.OnPropertyChanged("KeyWordChecked");
 }
@@ -344,7 +348,7 @@ set
 this.blackNameChecked = value;
 if (!AddBlackName)
 {
-SexFilterOperate.SetSexFilterIsEnable(SexFilterOperate.sexType.Forbidden, value);
+SexFilterOperate.SetSexFilterIsEnable(SexFilterOperate.sexType.url, value);
 }
 this.OnPropertyChanged("BlackNameChecked");
 }
@@ -1174,10 +1178,10 @@ if (KeyWordData.Count != 0)
 {
 KeyWordData.Clear();
 }
-KeyWordChecked = ConfigSetting.SexFilterOperate.GetSexFilterIsEnable(ConfigSetting.SexFilterOperate.sexType.KeyWord);
+KeyWordChecked = ConfigSetting.SexFilterOperate.GetSexFilterIsEnable(ConfigSetting.SexFilterOperate.sexType.keyword);
 ThreadPool.QueueUserWorkItem((param0) =>
 {
-List<string> GetBlackNameList = ConfigSetting.SexFilterOperate.GetSexFilterListByType(ConfigSetting.SexFilterOperate.sexType.KeyWord);
+List<string> GetBlackNameList = ConfigSetting.SexFilterOperate.GetSexFilterListByType(ConfigSetting.SexFilterOperate.sexType.keyword);
 foreach (var item in GetBlackNameList)
 {
 SexSentitiveDataObject BlackData = new SexSentitiveDataObject();
@@ -1206,10 +1210,10 @@ if (BlackNameData.Count != 0)
 {
 BlackNameData.Clear();
 }
-BlackNameChecked = ConfigSetting.SexFilterOperate.GetSexFilterIsEnable(ConfigSetting.SexFilterOperate.sexType.Forbidden);
+BlackNameChecked = ConfigSetting.SexFilterOperate.GetSexFilterIsEnable(ConfigSetting.SexFilterOperate.sexType.url);
 ThreadPool.QueueUserWorkItem((param0) =>
 {
-List<string> GetBlackNameList = ConfigSetting.SexFilterOperate.GetSexFilterListByType(ConfigSetting.SexFilterOperate.sexType.Forbidden);
+List<string> GetBlackNameList = ConfigSetting.SexFilterOperate.GetSexFilterListByType(ConfigSetting.SexFilterOperate.sexType.url);
 foreach (var item in GetBlackNameList)
 {
 SexSentitiveDataObject BlackData = new SexSentitiveDataObject();
@@ -1284,9 +1288,9 @@ switch (sevenOutTabOneLeftInTab)
 case 2:
 #region 收藏联系人
 var alList=AccountLinkedOperate.GetLinkedNumberList();
-if (alList.Where(c => c.objType == LinkedType.phonetype).Select(c=>c.strNumber).Count()>0)
+if (alList.Where(c => c.objType == LinkedType.phone).Select(c=>c.strNumber).Count()>0)
 {
-PhoneNum = alList.Where(c => c.objType == LinkedType.phonetype).Select(c => c.strNumber).First();
+PhoneNum = alList.Where(c => c.objType == LinkedType.phone).Select(c => c.strNumber).First();
 }
 else
 {
@@ -2389,7 +2393,7 @@ if (PhoneNumValidate == WelreTro.Comm.ConstObject.PhoneNumValData)
 string newPhoneNum = NewPhoneNum;
 List<AccountLinked> alList = new List<AccountLinked>();
 AccountLinked al = new AccountLinked();
-al.objType = LinkedType.phonetype;
+al.objType = LinkedType.phone;
 al.strNumber = NewPhoneNum;
 alList.Add(al);
 if (AccountLinkedOperate.UpdataLinkedNumberConfig(alList))
@@ -2432,7 +2436,7 @@ SexSentitiveDataObject aloo = new SexSentitiveDataObject()
 ContentStr = addkeyword.Data
 };
 KeyWordData.Add(aloo);
-SexFilterOperate.UpdataSexFilterConfig_Add(addkeyword.Data, SexFilterOperate.sexType.KeyWord);
+SexFilterOperate.UpdataSexFilterConfig_Add(addkeyword.Data, SexFilterOperate.sexType.keyword);
 }
 }
 void keywordDelcmd()
@@ -2441,7 +2445,7 @@ if (KeyWordItem != null)
 {
 var blackNameStr = KeyWordItem.ContentStr;
 KeyWordData.Remove(KeyWordItem);
-ConfigSetting.SexFilterOperate.UpdataSexFilterConfig_Delete(blackNameStr, SexFilterOperate.sexType.KeyWord);
+ConfigSetting.SexFilterOperate.UpdataSexFilterConfig_Delete(blackNameStr, SexFilterOperate.sexType.keyword);
 }
 }
 void blackDelCmd()
@@ -2450,7 +2454,7 @@ if (BlackItem != null)
 {
 var blackNameStr = BlackItem.ContentStr;
 BlackNameData.Remove(BlackItem);
-ConfigSetting.SexFilterOperate.UpdataSexFilterConfig_Delete(blackNameStr, SexFilterOperate.sexType.Forbidden);
+ConfigSetting.SexFilterOperate.UpdataSexFilterConfig_Delete(blackNameStr, SexFilterOperate.sexType.url);
 }
 }
 void blackCmdCallback()
@@ -2473,7 +2477,7 @@ ContentStr = addBlackName.Data
 };
 BlackNameData.Add(aloo);
 //黑名单添加一条记录
-SexFilterOperate.UpdataSexFilterConfig_Add(addBlackName.Data, SexFilterOperate.sexType.Forbidden);
+SexFilterOperate.UpdataSexFilterConfig_Add(addBlackName.Data, SexFilterOperate.sexType.url);
 }
 }
 #endregion

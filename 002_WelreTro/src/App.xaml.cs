@@ -15,6 +15,9 @@ namespace WelreTro
         {
             //1、获取客户端的安装目录
             ConstObject.strApplicationStartPath = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);
+            //   录像和截图目录
+            Comm.Expansions.CreateFolder(Comm.ConstObject.VideoDirectoryStr);
+            Comm.Expansions.CreateFolder(Comm.ConstObject.ImgDirectoryStr);
             //2、加载配置文件，检测客户端是否初始化过
 
             ConfigSetting.Comm.SysSetting objSysSetting = SysSettingOperate.GetSysSettingConfig();

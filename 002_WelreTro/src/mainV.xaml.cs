@@ -19,6 +19,7 @@ namespace WelreTro
         public MainV()
         {
             InitializeComponent();
+            this.DataContext = new ViewModel.MainVM(this);
             InitNotifyIcon();
         }
 

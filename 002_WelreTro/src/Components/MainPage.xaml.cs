@@ -118,6 +118,9 @@ namespace WelreTro.Components
         public MainPage()
         {
             this.InitializeComponent();
+            ConfigSetting.Comm.AboutMe objAboutMe = ConfigSetting.AboutMeOperate.GetAboutMeConfigInfo();
+            this.versionName.Text = objAboutMe.strProductVersion;
+            this.company.Text = objAboutMe.strCompanyName_zh;
         }
 
         /// <summary>

@@ -142,7 +142,7 @@ public FuctionNavVM(object hostView) : base(hostView)
 getObject = hostView;
 ClientDB.DatabaseOperateInitData();
 ClientDB.CreateDatabaseFile();
-ConfigSetting.ConstObject.strApplicationStartPath = Process.GetCurrentProcess().MainModule.FileName;
+ConfigSetting.ConstObject.strApplicationStartPath = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);
 StaticFunction.WriteRunLog(string.Format("得到系统启动路径{0}", ConfigSetting.ConstObject.strApplicationStartPath));
 InitCollection();
 GetCurrentDayData();
@@ -2409,7 +2409,7 @@ else
 MessageBox.Show("修改失败!!");
 }
 WelreTro.Comm.ConstObject.objConnect.Protocol_PCModifyPhoneNum(SysSettingOperate.GetSysSettingConfig().ObjSystemInfo.StrCPUCode, newPhoneNum);
-StaticFunction.ActionClient(PhoneNum);
+StaticFunction.ActionClient(newPhoneNum);
 }
 else
 {

@@ -25,6 +25,7 @@ namespace WelreTro.ViewModel
         public ICommand MainForbidGameCmd { get; private set; }
         public ICommand MainKeepEyECmd { get; private set; }
         public ICommand MainAccountSetCmd { get; private set; }
+        public ICommand MainPageCmd { get; private set; }
         #endregion
         #region 构造函数
         /// <summary>
@@ -35,6 +36,7 @@ namespace WelreTro.ViewModel
             : base(hostView)
         {
             ConnDB();
+            IniCmd();
         } 
         #endregion
         #region 各个功能的命令执行
@@ -47,34 +49,53 @@ namespace WelreTro.ViewModel
             MainForbidGameCmd = new Interactivity.RelayCommand(mainFGcmd);
             MainKeepEyECmd = new Interactivity.RelayCommand(mainKEcmd);
             MainAccountSetCmd = new Interactivity.RelayCommand(mainAScmd);
+            MainPageCmd = new Interactivity.RelayCommand(mainPagecmd);
+        }
+        /// <summary>
+        /// 隐藏主页面，在功能页面打开第 iTab 个页签
+        /// </summary>
+        private void ShowFuctionNav(int iTab)
+        {
+            FindControl("mainPage").Visibility = Visibility.Collapsed;
+            FrameworkElement objNav = FindGeneric<FrameworkElement>("fuctionNav");
+            objNav.Visibility = Visibility.Visible;
+            ((FuctionNavVM)objNav.DataContext).OutSideTab = iTab;
+        }
+        /// <summary>
+        /// 返回主页面
+        /// </summary>
+        private void mainPagecmd(object obj)
+        {
+            FindControl("fuctionNav").Visibility = Visibility.Collapsed;
+            FindControl("mainPage").Visibility = Visibility.Visible;
         }
         private void mainMRcmd(object obj)
         {
-
+            ShowFuctionNav(0);
         }
         private void mainSRcmd(object obj)
         {
-
+            ShowFuctionNav(1);
         }
         private void mainSexcmd(object obj)
         {
-
+            ShowFuctionNav(2);
         }
         private void mainPTcmd(object obj)
         {
-
+            ShowFuctionNav(3);
         }
         private void mainFGcmd(object obj)
         {
-
+            ShowFuctionNav(4);
         }
         private void mainKEcmd(object obj)
         {
-
+            ShowFuctionNav(5);
         }
         private void mainAScmd(object obj)
         {
-
+            ShowFuctionNav(6);
         } 
         #endregion
 

@@ -81,7 +81,7 @@ namespace WelreTro.Views
         private void detail_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             // The warning panel toggles between 0 and 85 high, and the window grows or shrinks by
-            // the same 85 so the other rows keep their size, e.g. 360 -> 445 -> 360.
+            // the same 85 so the other rows keep their size, e.g. 640 -> 725 -> 640.
             if (masterKnowWarn.Height == 85)
             {
                 this.masterKnowWarn.Height = 0;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Xml.Linq;
 using Xunit;
 
 // Every test points the static ConfigSetting.ConstObject.strApplicationStartPath at its own folder.
@@ -8,7 +9,8 @@ using Xunit;
 namespace WelreTro.Tests
 {
     /// <summary>
-    /// A fresh temporary folder with a Config sub-folder, set as the application start path.
+    /// A fresh temporary folder holding a copy of the program's shipped Config folder, set as the
+    /// application start path.
     /// </summary>
     public abstract class TempFolder : IDisposable
     {
@@ -17,7 +19,26 @@ namespace WelreTro.Tests
         protected TempFolder()
         {
             Directory.CreateDirectory(Path.Combine(Root, "Config"));
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ShippedConfig")))
+            {
+                File.Copy(file, ConfigFile(Path.GetFileName(file)));
+            }
             ConfigSetting.ConstObject.strApplicationStartPath = Root;
+        }
+
+        protected string ConfigFile(string name)
+        {
+            return Path.Combine(Root, "Config", name);
+        }
+
+        protected void Write(string name, string xml)
+        {
+            File.WriteAllText(ConfigFile(name), xml);
+        }
+
+        protected XElement Read(string name)
+        {
+            return XElement.Load(ConfigFile(name));
         }
 
         public void Dispose()

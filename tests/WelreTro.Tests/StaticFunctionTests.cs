@@ -15,13 +15,21 @@ namespace WelreTro.Tests
     /// </summary>
     public class StaticFunctionTests : TempFolder
     {
+        /// <summary>
+        /// Points Config\ServerConfig.xml at this machine's port, encrypted as the program keeps it.
+        /// </summary>
+        void WriteServerConfig(string port)
+        {
+            Write("ServerConfig.xml", "<root><item flat=\"1\" host=\"" + StaticFunction.MD5Encrypt_New("127.0.0.1") + "\" port=\"" + StaticFunction.MD5Encrypt_New(port) + "\" /></root>");
+        }
+
         [Fact]
         public async Task Activation_keeps_the_code_then_saves_the_pc_code_and_order_number_the_server_answers()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             string port = ((IPEndPoint)listener.LocalEndpoint).Port.ToString();
-            Write("ServerConfig.xml", "<root><item flat=\"1\" host=\"" + StaticFunction.MD5Encrypt_New("127.0.0.1") + "\" port=\"" + StaticFunction.MD5Encrypt_New(port) + "\" /></root>");
+            WriteServerConfig(port);
             Task<string[]> server = Task.Run(() =>
             {
                 using (TcpClient client = listener.AcceptTcpClient())
@@ -73,7 +81,7 @@ namespace WelreTro.Tests
             listener.Start();
             string port = ((IPEndPoint)listener.LocalEndpoint).Port.ToString();
             listener.Stop();
-            Write("ServerConfig.xml", "<root><item flat=\"1\" host=\"" + StaticFunction.MD5Encrypt_New("127.0.0.1") + "\" port=\"" + StaticFunction.MD5Encrypt_New(port) + "\" /></root>");
+            WriteServerConfig(port);
             Assert.False(Program.ConnectToServer());
             Assert.False(Comm.ConstObject.isConn);
         }

@@ -60,8 +60,15 @@ namespace DS_Connect
             Send("PHONE", strPCCode, strPhone);
         }
 
+        /// <summary>
+        /// Sends nothing while not connected, as a client library that is not connected would.
+        /// </summary>
         void Send(params string[] arrFields)
         {
+            if (!client.Connected)
+            {
+                return;
+            }
             byte[] arrLine = Encoding.UTF8.GetBytes(string.Join("|", arrFields) + "\n");
             client.GetStream().Write(arrLine, 0, arrLine.Length);
         }

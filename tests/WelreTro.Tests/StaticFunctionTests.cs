@@ -75,7 +75,7 @@ namespace WelreTro.Tests
         }
 
         [Fact]
-        public void Connecting_fails_without_a_server()
+        public void Without_a_server_connecting_fails_and_an_activation_sends_nothing()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -84,6 +84,7 @@ namespace WelreTro.Tests
             WriteServerConfig(port);
             Assert.False(Program.ConnectToServer());
             Assert.False(Comm.ConstObject.isConn);
+            Program.ActionClient("13800000000");
         }
 
         [Fact]

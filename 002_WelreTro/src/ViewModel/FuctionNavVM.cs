@@ -2234,7 +2234,7 @@ for (int i = 0; i < filelist.Count; i++)
 FileInfo imageFile = new FileInfo(filelist[i]);
 if (imageFile.Name.Contains("A"))
 {
-if ((StartDateTime.CompareTo(imageFile.CreationTime.Date) < 0 && EndDataTime.CompareTo(imageFile.CreationTime.Date) > 0))
+if (StartDateTime.Date.CompareTo(imageFile.CreationTime.Date) > 0 || EndDataTime.Date.CompareTo(imageFile.CreationTime.Date) < 0)
 {
 continue;
 }
@@ -2250,7 +2250,7 @@ for (int i = 0; i < ImageList.Count; i++)
 FileInfo imageFile = new FileInfo(ImageList[i]);
 if (imageFile.Name.Contains("A"))
 {
-if ((StartDateTime.CompareTo(imageFile.CreationTime.Date) < 0 && EndDataTime.CompareTo(imageFile.CreationTime.Date) > 0))
+if (StartDateTime.Date.CompareTo(imageFile.CreationTime.Date) > 0 || EndDataTime.Date.CompareTo(imageFile.CreationTime.Date) < 0)
 {
 continue;
 }
@@ -2280,7 +2280,7 @@ for (int i = 0; i < ImageList.Count; i++)
 FileInfo imgFile = new FileInfo(ImageList[i]);
 if (!imgFile.Name.Contains("A"))
 {
-if ((StartDateTime.CompareTo(imgFile.CreationTime.Date) < 0 && EndDataTime.CompareTo(imgFile.CreationTime.Date) > 0))
+if (StartDateTime.Date.CompareTo(imgFile.CreationTime.Date) > 0 || EndDataTime.Date.CompareTo(imgFile.CreationTime.Date) < 0)
 {
 continue;
 }
@@ -2295,7 +2295,7 @@ for (int i = 0; i < filelist.Count; i++)
 FileInfo imgFile = new FileInfo(filelist[i]);
 if (!imgFile.Name.Contains("A"))
 {
-if ((StartDateTime.CompareTo(imgFile.CreationTime.Date) < 0 && EndDataTime.CompareTo(imgFile.CreationTime.Date) > 0))
+if (StartDateTime.Date.CompareTo(imgFile.CreationTime.Date) > 0 || EndDataTime.Date.CompareTo(imgFile.CreationTime.Date) < 0)
 {
 continue;
 }

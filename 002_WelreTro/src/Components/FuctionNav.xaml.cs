@@ -167,11 +167,12 @@ namespace WelreTro.Components
         private void ToggleButton_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
             Process pro = new Process();
-             pro.StartInfo.FileName = (sender as ToggleButton).Tag.ToString();
-            pro.StartInfo.Arguments = @"rundll32.exe C://WINDOWS//system32//shimgvw.dll,ImageView_Fullscreen";
+             pro.StartInfo.FileName = "rundll32.exe";
+            pro.StartInfo.Arguments = @"C:\WINDOWS\system32\shimgvw.dll,ImageView_Fullscreen " + (sender as ToggleButton).Tag.ToString();
             pro.StartInfo.UseShellExecute = true;
-            pro.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+            pro.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
             pro.Start();
+            pro.Dispose();
         }
 
         private void videotbn_MouseDoubleClick(object sender, MouseButtonEventArgs e)
@@ -179,9 +180,10 @@ namespace WelreTro.Components
             Process process = new Process();
             ProcessStartInfo psi = new ProcessStartInfo();
             psi.FileName = @"C:\Program Files\Windows Media Player\wmplayer.exe";
-            psi.Arguments = string.Format(@"/Open {0}", (sender as ToggleButton).Tag.ToString());
+            psi.Arguments = string.Format(@"/Open ""{0}""", (sender as ToggleButton).Tag.ToString());
             process.StartInfo = psi;
             process.Start();
+            process.Dispose();
         }
 
     }

@@ -15,9 +15,10 @@ namespace WelreTro.Convert
         {
             string strTime = string.Empty;           
 
-            // Formatting with "N" gives two decimals. For example, 2.25 gives "2.25", so 2 hours
-            // and 25 × 0.6 = 15 minutes; 0.5 gives "0.50", so 30 minutes.
-            string time = decimal.Parse(value.ToString()).ToString("N");
+            // Formatting with "F2" in the invariant culture gives two decimals after a dot and no
+            // group separators. For example, 2.25 gives "2.25", so 2 hours and 25 × 0.6 = 15
+            // minutes; 0.5 gives "0.50", so 30 minutes.
+            string time = decimal.Parse(value.ToString()).ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
             if (time.Equals("0.00"))
             {
                 // Zero gives an empty string rather than a zero duration.

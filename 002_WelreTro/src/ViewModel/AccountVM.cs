@@ -154,6 +154,12 @@ namespace WelreTro.ViewModel
             GetValidateCommand = new Interactivity.Command(GetPhoneNumValData);
             StaticFunction.event_NotifyMobileRegsterCode += new StaticFunction.NotifyMobileRegsterCode(StaticFunction_event_NotifyMobileRegsterCode);
             StaticFunction.event_NotifyServerOrderAction += new StaticFunction.NotifyServerOrderAction(StaticFunction_event_NotifyMobileAction);
+            main.Closed += (sender, e) =>
+            {
+                StaticFunction.event_NotifyMobileRegsterCode -= StaticFunction_event_NotifyMobileRegsterCode;
+                StaticFunction.event_NotifyServerOrderAction -= StaticFunction_event_NotifyMobileAction;
+                StaticFunction.event_NotifyServerOrderAction -= StaticFunction_event_NotifyServerOrderAction;
+            };
            
         }
 
@@ -240,10 +246,10 @@ namespace WelreTro.ViewModel
             {
                 if (ConstObject.objConnect != null)
                 {
-                    ConstObject.objConnect.client.Client.Shutdown(SocketShutdown.Both);
-                    ConstObject.objConnect.client.Client.Close();
+                    ConstObject.objConnect.client.Close();
                 }
                 bool blnConnFlag = StaticFunction.ConnectToServer();
+                StaticFunction.event_NotifyServerOrderAction -= StaticFunction_event_NotifyServerOrderAction;
                 StaticFunction.event_NotifyServerOrderAction += new StaticFunction.NotifyServerOrderAction(StaticFunction_event_NotifyServerOrderAction);
                 if (blnConnFlag)
                 {
@@ -306,6 +312,7 @@ namespace WelreTro.ViewModel
                         //开始计时为90秒。
                         countSecond = 90;
                         //计时器
+                        if (disTimer != null) disTimer.Stop();
                         disTimer = new DispatcherTimer();
                         disTimer.Interval = new TimeSpan(0, 0, 0, 1);
                         disTimer.Tick +=new EventHandler(disTimer_Tick);
@@ -316,6 +323,11 @@ namespace WelreTro.ViewModel
                         {
                             ConstObject.objConnect.Protocol_PCRequestPhoneCheckCode(PhoneNum, strNetCardMac);
                             StaticFunction.WriteRunLog("已向服务器申请手机验证码");
+                        }
+                        else
+                        {
+                            disTimer.Stop();
+                            MessageBox.Show("未找到以太网卡，无法获取验证码！");
                         }
                     }
                     else
@@ -519,7 +531,9 @@ namespace WelreTro.ViewModel
                  ConfirmIsEanbled = false;
                  return;
              }
-             ConfirmIsEanbled = true;
+             ConfirmIsEanbled = Regex.IsMatch(FamilyPw, @"^[a-zA-Z0-9]{6,20}$") && FamilyPw.Equals(FamilyConfirmPw)
+                 && Regex.IsMatch(ChildPw, @"^[a-zA-Z0-9]{3,20}$") && ChildPw.Equals(ChildConfirmPw) && !ChildPw.Equals(FamilyPw)
+                 && Regex.IsMatch(PhoneNum, "^[0-9]*$") && Regex.IsMatch(PhoneNum, @"^1[3|7|5|8][0-9]\d{8}$");
          }
          #endregion
         #endregion

@@ -25,7 +25,7 @@ namespace WelreTro.Views
         /// <summary>
         /// Creates the shared connection client first. The mobile-notify handler is attached only
         /// when ConnectToServer succeeds, so a failed connect leaves no subscriber and is only
-        /// logged.
+        /// logged; it is detached when the window closes.
         /// </summary>
         private void InitDataobject()
         {
@@ -34,6 +34,7 @@ namespace WelreTro.Views
             if (bConnect)
             {
                 StaticFunction.event_NotifyMobileAction += StaticFunction_event_NotifyMobileAction;
+                this.Closed += (sender, e) => StaticFunction.event_NotifyMobileAction -= StaticFunction_event_NotifyMobileAction;
             }
             StaticFunction.WriteRunLog(@"客户端启动主程序【服务器连接--3】");
         }

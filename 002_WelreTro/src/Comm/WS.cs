@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows;
+using System.Windows.Interop;
 
 namespace WelreTro.Comm
 {
@@ -35,9 +36,7 @@ namespace WelreTro.Comm
             }            
 
             /// <summary>
-            /// In the code shown, HWnd is never assigned, so it stays IntPtr.Zero unless set
-            /// elsewhere. Win32.IsWindow then returns false and the Restore and Close methods
-            /// return false.
+            /// The handle of the last window that ShowWindow or PopWindow created under this name.
             /// </summary>
             public IntPtr HWnd
             {
@@ -284,6 +283,7 @@ namespace WelreTro.Comm
                 }
 
                 window.Owner = parent;
+                m_Windows[fullName].HWnd = new WindowInteropHelper(window).EnsureHandle();
                 return window;
             }
             catch (Exception ex)

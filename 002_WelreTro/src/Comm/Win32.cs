@@ -120,10 +120,10 @@ namespace WelreTro.Comm
         /// <returns>true - 关闭成功；false - 关闭失败。</returns>
         public static bool CloseWindow(IntPtr hWnd)
         {
-            // WM_CLOSE is sent synchronously. The return value is whatever the window procedure
-            // returns, and a window that handles close often returns 0, so false here does not
-            // reliably mean the close failed.
-            return SendMessage(hWnd, (uint)WM.CLOSE, IntPtr.Zero, IntPtr.Zero) != IntPtr.Zero;
+            // WM_CLOSE is sent synchronously, and a window that handles close returns 0, so the
+            // close succeeded when the handle no longer names a window afterwards.
+            SendMessage(hWnd, (uint)WM.CLOSE, IntPtr.Zero, IntPtr.Zero);
+            return !IsWindow(hWnd);
         }
 
         /// <summary>
@@ -137,7 +137,7 @@ namespace WelreTro.Comm
             where.cbSize = (uint)Marshal.SizeOf(where);
             where.hwnd = hWnd;
             where.dwFlags = FLASHW.TRAY;
-            where.uCount = 3;
+            where.uCount = (uint)times;
             where.dwTimeout = 0;
 
             return FlashWindowEx(ref where);

@@ -97,8 +97,11 @@ namespace WelreTro
                     System.Windows.Application.Current.Shutdown();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                StaticFunction.WriteRunLog(string.Format("退出失败：{0}", ex.Message));
+                objNotifyIcon.Visible = false;
+                System.Windows.Application.Current.Shutdown();
             }
         }
 

@@ -201,8 +201,7 @@ namespace WelreTro.Components
             }
             catch (Exception)
             {
-                // The fallback is a boxed int 0, not a double.
-                return 0;
+                return 0d;
             }
         }
     }

@@ -45,8 +45,7 @@ namespace WelreTro.Views
         /// <param name="e"></param>
         private void confirm_Click(object sender, RoutedEventArgs e)
         {
-            // Result is set before validation, so a rejected URL leaves Result true and Data
-            // holding the rejected text while the dialog stays open.
+            // A rejected URL sets Result back to false while the dialog stays open.
             Result = true;
             Data = this.txtData.Text.ToString();
             if (isUrlType)
@@ -63,6 +62,7 @@ namespace WelreTro.Views
                     // A rejected entry is outlined red and the dialog stays open for correction.
                     this.txtData.BorderBrush = Brushes.Red;
                     this.txtData.BorderThickness = new Thickness(1.5);
+                    Result = false;
                     return;
                 }
             }

@@ -882,8 +882,11 @@ SensitiveWord = ClientDB.GetSexInfoRecordTypeData(true).Count;
 });
 }
 #region 数据库中关于上网行为的数据
+private int urlDataLoad;
 private void GetUrlData()
 {
+this.UrlInterreptData.Clear();
+int load = ++urlDataLoad;
 List<DBObject_SexInfo> UrlData = ClientDB.GetSexInfoRecordTypeData(false);
 ThreadPool.QueueUserWorkItem((param0) =>
 {
@@ -892,7 +895,7 @@ foreach (var item in UrlData)
 SexSentitiveDataObject UrlInterreptData = new SexSentitiveDataObject();
 UrlInterreptData.InterrepctDateTime = item.ObjDateTime;
 UrlInterreptData.ContentStr = item.StrContent;
-Invoke(new SexSentitiveDataEvent(GetInterreptUrl), UrlInterreptData);
+Invoke(new Action(() => { if (load == urlDataLoad) GetInterreptUrl(UrlInterreptData); }));
 Thread.Sleep(1000);
 }
 });
@@ -1834,7 +1837,7 @@ return this.totalEndValue;
 }
 set
 {
-if (!userTimeGetData && UserTimeChecked && totalStartValue != value)
+if (!userTimeGetData && UserTimeChecked && totalEndValue != value)
 {
 UserTimeChecked = false;
 }
@@ -2311,12 +2314,16 @@ TelnetControlClose = ClientDB.GetServerOrderCountByDate(2, StartDateTime, EndDat
 }
 void InitDataobject()
 {
+StaticFunction.event_NotifyMobileRegsterCode -= StaticFunction_event_NotifyMobileRegsterCode;
 StaticFunction.event_NotifyMobileRegsterCode += StaticFunction_event_NotifyMobileRegsterCode;
+StaticFunction.event_NotifyServerOrderAction -= StaticFunction_event_NotifyMobileAction;
 StaticFunction.event_NotifyServerOrderAction += StaticFunction_event_NotifyMobileAction;
+if (WelreTro.Comm.ConstObject.objConnect != null) WelreTro.Comm.ConstObject.objConnect.client.Close();
 WelreTro.Comm.ConstObject.objConnect = new ConnectClient();
 var result = StaticFunction.ConnectToServer();
 if (result)
 {
+StaticFunction.event_NotifyMobileAction -= StaticFunction_event_NotifyMobileAction;
 StaticFunction.event_NotifyMobileAction += StaticFunction_event_NotifyMobileAction;
 }
 StaticFunction.WriteRunLog("客户端启动主程序【服务器连接--3】");
@@ -2345,6 +2352,7 @@ string phoneStr = NewPhoneNum;
 if (!string.IsNullOrEmpty(phoneStr))
 {
 countSecond = 90;
+if (disTimer != null) disTimer.Stop();
 disTimer = new DispatcherTimer();
 disTimer.Interval = new TimeSpan(0, 0, 0, 1);
 disTimer.Tick += new EventHandler(disTimer_Tick);
@@ -2407,6 +2415,7 @@ PhoneNumValidate = "";
 else
 {
 MessageBox.Show("修改失败!!");
+return;
 }
 WelreTro.Comm.ConstObject.objConnect.Protocol_PCModifyPhoneNum(SysSettingOperate.GetSysSettingConfig().ObjSystemInfo.StrCPUCode, newPhoneNum);
 StaticFunction.ActionClient(newPhoneNum);
@@ -2702,7 +2711,7 @@ for (int i = 0; i < dialog.FileNames.Length; i++)
 if (GameLimitDatas.Where(c => c.FilePath == dialog.FileNames[i] && c.Name == dialog.SafeFileNames[i]).Count() > 0)
 {
 System.Windows.MessageBox.Show(string.Format("{0}项已添加！", dialog.SafeFileNames[i]));
-return;
+continue;
 }
 obj = new ListObject()
 {

@@ -40,7 +40,15 @@ namespace ConfigSetting
             string strHostURL=GetServerURL();
             if (!string.IsNullOrEmpty(strHostURL))
             {
-                IPHostEntry ipHost = Dns.GetHostByName(strHostURL);
+                IPHostEntry ipHost;
+                try
+                {
+                    ipHost = Dns.GetHostByName(strHostURL);
+                }
+                catch (System.Net.Sockets.SocketException)
+                {
+                    ipHost = new IPHostEntry() { AddressList = new IPAddress[0] };
+                }
                 if (ipHost.AddressList.Length>0)
                 {
                     foreach (IPAddress address in ipHost.AddressList)
@@ -49,6 +57,7 @@ namespace ConfigSetting
                         obj.StrHost = address.ToString();
                         obj.IPort = 9099;
                         UpdataServerList(obj);
+                        break;
                     }
                 }
                 else

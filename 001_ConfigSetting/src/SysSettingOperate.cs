@@ -275,14 +275,15 @@ namespace ConfigSetting
                 {
                     foreach (User objUser in objSetting.ObjUser)
                     {
-                        // Each user is matched to Item nodes by the Check attribute. Every node
-                        // with that account is updated, and an account with no node is not added.
+                        // Each user is written to the Item node at its own position, as the reader
+                        // lists them, so a new account replaces the old one; a user with no node
+                        // is not added.
                         XmlNodeList list = doc.SelectNodes("/root/User/Item");
                         if ((list != null) && (list.Count > 0))
                         {
                             foreach (XmlNode child in list)
                             {
-                                if (child.Attributes["Check"].Value == objUser.StrAccount)
+                                if (child == list[objSetting.ObjUser.IndexOf(objUser)])
                                 {
                                     child.Attributes["Right"].Value = objUser.IRight.ToString();
                                     child.Attributes["Check"].Value = objUser.StrAccount;

@@ -47,6 +47,11 @@ namespace WelreTro.Tests
             server = Assert.Single(NetServerList.GetNetServerList());
             Assert.True(IPAddress.IsLoopback(IPAddress.Parse(server.StrHost)));
             Assert.Equal(9099, server.IPort);
+
+            // A name that cannot be resolved (refused before any lookup leaves the machine) takes the fallback host.
+            Write("ServerConfig.xml", File.ReadAllText(ConfigFile("ServerConfig.xml")).Replace("localhost", "a..b"));
+            NetServerList.UpdataNetServerHost();
+            Assert.Equal("203.0.113.19", Assert.Single(NetServerList.GetNetServerList()).StrHost);
         }
 
         [Fact]
@@ -93,7 +98,7 @@ namespace WelreTro.Tests
         [Fact]
         public void Account_limit_time_round_trips_through_the_week_names()
         {
-            // The user Item is matched by its account, so the file holds the one written here.
+            // The file holds one user Item, for the child.
             Write("SysSetting.xml", "<root><User><Item Right=\"0\" Check=\"child\" limite=\"\" /></User></root>");
             SysSettingOperate.UpdataAccountLimitTime(new List<LimitTimeObject>
             {
@@ -109,6 +114,11 @@ namespace WelreTro.Tests
             Assert.All(read, l => Assert.Equal("child", l.curAccount));
             User user = SysSettingOperate.GetSysSettingConfig().ObjUser[0];
             Assert.Equal(4 * 60, user.IRight);
+
+            // Another account takes over the first user Item.
+            SysSettingOperate.UpdataAccountLimitTime(new List<LimitTimeObject> { new LimitTimeObject { curAccount = "other", weekID = "星期二", weekTime = new List<int> { 7 } } });
+            LimitTimeObject other = Assert.Single(SysSettingOperate.GetAccountLimitTime());
+            Assert.Equal("other|星期二|7", other.curAccount + "|" + other.weekID + "|" + string.Join(",", other.weekTime));
         }
 
         [Fact]

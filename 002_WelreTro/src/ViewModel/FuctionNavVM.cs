@@ -775,6 +775,7 @@ GetForbiddenItem();
 }
 else if (LeftTabThreePart == 1)
 {
+UrlInterreptData.Clear();
 GetUrlData();
 }
 break;
@@ -885,7 +886,6 @@ SensitiveWord = ClientDB.GetSexInfoRecordTypeData(true).Count;
 private int urlDataLoad;
 private void GetUrlData()
 {
-this.UrlInterreptData.Clear();
 int load = ++urlDataLoad;
 List<DBObject_SexInfo> UrlData = ClientDB.GetSexInfoRecordTypeData(false);
 ThreadPool.QueueUserWorkItem((param0) =>

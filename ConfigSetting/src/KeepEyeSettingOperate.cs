@@ -10,7 +10,7 @@ namespace ConfigSetting
         public static KeepEyeMinute GetKeepEyeMinuteConfig()
         {
             KeepEyeMinute objData = new KeepEyeMinute();
-            string strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, @"Config\KeepEyeMinute.xml");
+            string strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_KeepEyeMinute);
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
             doc.Load(strFilePath);
@@ -28,7 +28,7 @@ namespace ConfigSetting
         #region 更新用眼时间相关信息
         public static void UpdataKeeyEyeMinuteConfig(KeepEyeMinute objData)
         {
-            string strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, @"Config\KeepEyeMinute.xml");
+            string strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_KeepEyeMinute);
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
             doc.Load(strFilePath);

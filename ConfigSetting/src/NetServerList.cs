@@ -14,7 +14,7 @@ namespace ConfigSetting
         static public List<ServerHostPort> GetNetServerList()
         {
             List<ServerHostPort> lstData = new List<ServerHostPort>();
-            string strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, @"Config\ServerConfig.xml");
+            string strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_NetServer);
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
             doc.Load(strFilePath);
@@ -74,7 +74,7 @@ namespace ConfigSetting
         {
             if (objData != null)
             {
-                string strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, @"Config\ServerConfig.xml");
+                string strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_NetServer);
                 if (System.IO.File.Exists(strFilePath))
                 {
                     XmlDocument doc = new XmlDocument();
@@ -105,7 +105,7 @@ namespace ConfigSetting
         static private string GetServerURL()
         {
             string strHost = string.Empty;
-            string strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, @"Config\ServerConfig.xml");
+            string strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_NetServer);
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
             doc.Load(strFilePath);

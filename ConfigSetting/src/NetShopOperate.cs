@@ -18,7 +18,7 @@ namespace ConfigSetting
         static public List<NetShop> GetNetServerList()
         {
             List<NetShop> lstData = new List<NetShop>();
-            string strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, @"Config\NetShop.xml");
+            string strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_NetShop);
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
             doc.Load(strFilePath);

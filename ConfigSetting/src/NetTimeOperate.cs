@@ -15,7 +15,7 @@ namespace ConfigSetting
         static public Dictionary<int, UserTimeObject> GetNetTimeConfigInfo()
         {
             Dictionary<int, UserTimeObject> dicSTObject = new Dictionary<int, UserTimeObject>();
-            string strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, @"Config\NetTime.xml");
+            string strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_NetTime);
             if (System.IO.File.Exists(strFilePath))
             {
                 XmlDocument doc = new XmlDocument();
@@ -42,7 +42,7 @@ namespace ConfigSetting
         #region 更新上网时间配置
         static public void UpdataNetTimeConfig(Dictionary<int, UserTimeObject> objConfigInfo)
         {
-            string strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, @"Config\NetTime.xml");
+            string strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_NetTime);
             if (System.IO.File.Exists(strFilePath))
             {
                 XmlDocument doc = new XmlDocument();

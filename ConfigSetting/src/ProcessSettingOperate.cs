@@ -18,7 +18,7 @@ namespace ConfigSetting
         static public List<ProcessInfo> GetLimitedProcessInfoList()
         {
             List<ProcessInfo> lstProcessInfo = new List<ProcessInfo>();
-            string strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, @"Config\ProcessSetting.xml");
+            string strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_ProcessSetting);
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
             doc.Load(strFilePath);
@@ -48,7 +48,7 @@ namespace ConfigSetting
         /// <param name="objPI"></param>
         static public void UpdataLimitedProcessSettingFile(ProcessInfo objPI)
         {
-            string strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, @"Config\ProcessSetting.xml");
+            string strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_ProcessSetting);
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
             doc.Load(strFilePath);

@@ -29,9 +29,9 @@ namespace ConfigSetting
             string strFilePath = "";
             switch (objType)
             {
-                case sexType.url: strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, @"Config\URLFilter.xml");
+                case sexType.url: strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_SexURL);
                     break;
-                case sexType.keyword: strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, @"Config\KeywordFilter.xml");
+                case sexType.keyword: strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_SexKeyword);
                     break;
             }            
             if (System.IO.File.Exists(strFilePath))
@@ -70,9 +70,9 @@ namespace ConfigSetting
             string strFilePath = "";
             switch (objType)
             { 
-                case sexType.url: strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, @"Config\URLFilter.xml");
+                case sexType.url: strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_SexURL);
                     break;
-                case sexType.keyword: strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, @"Config\KeywordFilter.xml");
+                case sexType.keyword: strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_SexKeyword);
                     break;
             }            
             if (System.IO.File.Exists(strFilePath))
@@ -101,9 +101,9 @@ namespace ConfigSetting
             string strFilePath = "";
             switch (objType)
             { 
-                case sexType.url: strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, @"Config\URLFilter.xml");
+                case sexType.url: strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_SexURL);
                     break;
-                case sexType.keyword: strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, @"Config\KeywordFilter.xml");
+                case sexType.keyword: strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_SexKeyword);
                     break;
             }
 
@@ -133,10 +133,10 @@ namespace ConfigSetting
             switch (objType)
             {
                 case sexType.url:
-                    strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, @"Config\URLFilter.xml");
+                    strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_SexURL);
                     break;
                 case sexType.keyword:
-                    strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, @"Config\KeywordFilter.xml");
+                    strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_SexKeyword);
                     break;
             }
 
@@ -170,10 +170,10 @@ namespace ConfigSetting
             switch (objType)
             { 
                 case sexType.url:
-                    strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, @"Config\URLFilter.xml");
+                    strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_SexURL);
                     break;
                 case sexType.keyword:
-                    strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, @"Config\KeywordFilter.xml");
+                    strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_SexKeyword);
                     break;
             }            
             if (System.IO.File.Exists(strFilePath))

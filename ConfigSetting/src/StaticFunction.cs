@@ -18,7 +18,7 @@ namespace ConfigSetting
         static public string GetWeatherURL()
         {
             string strWeatherURL = string.Empty;
-            string strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, @"Config\Weather.xml");
+            string strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_Weather);
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
             doc.Load(strFilePath);

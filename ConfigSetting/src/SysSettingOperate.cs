@@ -20,7 +20,7 @@ namespace ConfigSetting
         public static SysSetting GetSysSettingConfig()
         {
             SysSetting objSetting = new SysSetting();
-            string path = Path.Combine(ConstObject.strApplicationStartPath, @"Config\SysSetting.xml");
+            string path = Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_SysSetting);
             if (File.Exists(path))
             {
                 try
@@ -151,7 +151,7 @@ namespace ConfigSetting
         {
             if (objSetting != null)
             {
-                string path = Path.Combine(ConstObject.strApplicationStartPath, @"Config\SysSetting.xml");
+                string path = Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_SysSetting);
                 XmlDocument doc = new XmlDocument();
                 doc.XmlResolver = null;
                 doc.Load(path);

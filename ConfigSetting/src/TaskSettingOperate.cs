@@ -15,7 +15,7 @@ namespace ConfigSetting
         public static List<TaskInfo> GetDoneTaskList()
         {
             List<TaskInfo> returnVal = new List<TaskInfo>();
-            string path = Path.Combine(ConstObject.strApplicationStartPath, @"Config\TaskSetting.xml");
+            string path = Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_TaskSetting);
 
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
@@ -54,7 +54,7 @@ namespace ConfigSetting
         public static List<TaskInfo> GetUndoneTaskList()
         {
             List<TaskInfo> returnVal = new List<TaskInfo>();
-            string path = Path.Combine(ConstObject.strApplicationStartPath, @"Config\TaskSetting.xml");
+            string path = Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_TaskSetting);
 
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
@@ -116,7 +116,7 @@ namespace ConfigSetting
                 blnIsExist = blnCheckTask(objTask, doneList);
             }
 
-            string path = Path.Combine(ConstObject.strApplicationStartPath, @"Config\TaskSetting.xml");
+            string path = Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_TaskSetting);
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
             doc.Load(path);
@@ -161,7 +161,7 @@ namespace ConfigSetting
 
         public static void UpdataTaskItem(TaskInfo objTask)
         {
-            string path = Path.Combine(ConstObject.strApplicationStartPath, @"Config\TaskSetting.xml");
+            string path = Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_TaskSetting);
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
             doc.Load(path);
@@ -186,7 +186,7 @@ namespace ConfigSetting
 
         public static void DeleteTaskItem(TaskInfo objTask)
         {
-            string path = Path.Combine(ConstObject.strApplicationStartPath, @"Config\TaskSetting.xml");
+            string path = Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_TaskSetting);
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
             doc.Load(path);

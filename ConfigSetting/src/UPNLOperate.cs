@@ -23,7 +23,7 @@ namespace ConfigSetting
         public static List<string> GetNetBrowserList(UPNLType objType)
         {
             List<string> returnVal = new List<string>();
-            string path = Path.Combine(ConstObject.strApplicationStartPath, @"Config\UPNL.xml");
+            string path = Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_Process);
 
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;

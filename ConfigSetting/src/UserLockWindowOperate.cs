@@ -14,7 +14,7 @@ namespace ConfigSetting
         public static UserLockWindows GetUserLockWindowObject()
         {
             UserLockWindows objReturn = new UserLockWindows();
-            string path = Path.Combine(ConstObject.strApplicationStartPath, @"Config\ServerLock.xml");
+            string path = Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_ServerLock);
 
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
@@ -53,7 +53,7 @@ namespace ConfigSetting
         /// </summary>
         public static void UpdataUserLockWindowObject(UserLockWindows objData, bool blnIsShutdown)
         {            
-            string path = Path.Combine(ConstObject.strApplicationStartPath, @"Config\ServerLock.xml");
+            string path = Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_ServerLock);
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
             doc.Load(path);

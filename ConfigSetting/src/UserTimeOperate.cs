@@ -16,7 +16,7 @@ namespace ConfigSetting
         public static Dictionary<int, UserTimeObject> GetUserTimeConfigInfo()
         {
             Dictionary<int, UserTimeObject> objReturn = new Dictionary<int, UserTimeObject>();
-            string path = Path.Combine(ConstObject.strApplicationStartPath, @"Config\UserTime.xml");
+            string path = Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_UserTime);
             if (File.Exists(path))
             {
                 XmlDocument doc = new XmlDocument();
@@ -43,7 +43,7 @@ namespace ConfigSetting
 
         public static void UpdataUserTimeConfig(Dictionary<int, UserTimeObject> objConfigInfo)
         {
-            string path = Path.Combine(ConstObject.strApplicationStartPath, @"Config\UserTime.xml");
+            string path = Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_UserTime);
             // When the file is missing, nothing is written and no error is raised.
             if (File.Exists(path))
             {

@@ -20,7 +20,7 @@ namespace ConfigSetting
             objDoc.XmlResolver = null;
             objDoc.Load(strFile);
 
-            XmlNode objItem = objDoc.SelectSingleNode("" + ConstObject.strXmlBaseRoot + "");
+            XmlNode objItem = objDoc.SelectSingleNode(ConstObject.strXmlBaseRoot);
             // Every child node must carry both attributes; a comment or text node under root makes
             // Attributes null and throws.
             if (objItem.ChildNodes.Count > 0)

@@ -21,7 +21,7 @@ namespace ConfigSetting
             objDoc.XmlResolver = null;
             objDoc.Load(strFile);
 
-            XmlNodeList objNodeList = objDoc.SelectNodes("" + ConstObject.strXmlBaseRoot + "" + "/" + ConstObject.strXmlNodeItemInnerText + "");
+            XmlNodeList objNodeList = objDoc.SelectNodes(ConstObject.strXmlBaseRoot + "/" + ConstObject.strXmlNodeItemInnerText);
             if (objNodeList != null)
             {
                 foreach (XmlNode objNode in objNodeList)
@@ -55,8 +55,8 @@ namespace ConfigSetting
             XmlDocument objDoc = new XmlDocument();
             objDoc.XmlResolver = null;
             objDoc.Load(strFile);
-            XmlNodeList objNodeList = objDoc.SelectNodes("" + ConstObject.strXmlBaseRoot + "" + 
-                "/" + ConstObject.strXmlNodeItemInnerText + "");
+            XmlNodeList objNodeList = objDoc.SelectNodes(ConstObject.strXmlBaseRoot + 
+                "/" + ConstObject.strXmlNodeItemInnerText);
             if (objNodeList != null)
             {
                 foreach (XmlNode objNode in objNodeList)
@@ -93,8 +93,8 @@ namespace ConfigSetting
             XmlDocument objDoc = new XmlDocument();
             objDoc.XmlResolver = null;
             objDoc.Load(strFile);
-            XmlNodeList objNodeList = objDoc.SelectNodes("" + ConstObject.strXmlBaseRoot + "" + 
-                "/" + ConstObject.strXmlNodeItemInnerText + "");
+            XmlNodeList objNodeList = objDoc.SelectNodes(ConstObject.strXmlBaseRoot + 
+                "/" + ConstObject.strXmlNodeItemInnerText);
             if (objNodeList != null)
             {
                 foreach (XmlNode objNode in objNodeList)

@@ -25,7 +25,7 @@ namespace ConfigSetting
             objDoc.XmlResolver = null;
             objDoc.Load(strFile);
 
-            XmlNode objItem = objDoc.SelectSingleNode("" + ConstObject.strXmlBaseRoot + "");
+            XmlNode objItem = objDoc.SelectSingleNode(ConstObject.strXmlBaseRoot);
             if (objItem.ChildNodes.Count > 0)
             {
                

@@ -15,7 +15,7 @@ namespace ConfigSetting
         /// 获取网吧列表
         /// </summary>
         /// <returns></returns>
-        static public List<NetShop> GetNetServerList()
+        static public List<NetShop> GetNetShopList()
         {
             List<NetShop> lstData = new List<NetShop>();
             string strFilePath = System.IO.Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_NetShop);

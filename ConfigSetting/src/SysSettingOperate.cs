@@ -361,10 +361,10 @@ namespace ConfigSetting
         public static void UpdataAccountLimitTime(List<LimitTimeObject> objData)
         {
             string strTempAccount = string.Empty;
-            int inttempfTotalTime = 0;
+            int intTempTotalTime = 0;
             // Both ref values start at 0 here. The callee adds to the count and keeps the account
             // of the last list entry.
-            string strTempTime =GetLimitTimeByData(objData,ref strTempAccount,ref inttempfTotalTime);
+            string strTempTime =GetLimitTimeByData(objData,ref strTempAccount,ref intTempTotalTime);
 
             strTempTime = StaticFunction.MD5Encrypt_New(strTempTime);
 
@@ -372,7 +372,7 @@ namespace ConfigSetting
             if (objSetting.ObjUser.Count > 0)
             {
                 objSetting.ObjUser[0].StrAccount = strTempAccount;
-                objSetting.ObjUser[0].IRight = inttempfTotalTime;
+                objSetting.ObjUser[0].IRight = intTempTotalTime;
                 objSetting.ObjUser[0].StrLimitTime = strTempTime;
                 UpdataSystemSettingConfig(objSetting);
             }           
@@ -388,11 +388,11 @@ namespace ConfigSetting
             objNode.Attributes["Forbid"].Value = objSetting.BlnIsForbid.ToString();
         }
         /// <summary>
-        /// Builds one "id:v,v,%" part per entry. strTotalTime counts every value across all days
+        /// Builds one "id:v,v,%" part per entry. intTotalTime counts every value across all days
         /// and is then multiplied by 60. For example, Monday [8, 9] and Sunday [20] give 3 * 60 =
         /// 180.
         /// </summary>
-        private static string GetLimitTimeByData(List<LimitTimeObject> objData, ref string strUser, ref int strTotalTime)
+        private static string GetLimitTimeByData(List<LimitTimeObject> objData, ref string strUser, ref int intTotalTime)
         {
             string strReturnInfo = string.Empty;
             string strBaseInfo = "{0}:{1}%";
@@ -402,14 +402,14 @@ namespace ConfigSetting
                 foreach (int intTime in objItem.weekTime)
                 {
                     strTemp += intTime.ToString() + ",";
-                    strTotalTime ++;
+                    intTotalTime ++;
                 }
                 strUser = objItem.curAccount;
                 // A week name that WeekNameToID does not know yields an empty id, and the reader
                 // later drops that part.
                 strReturnInfo += string.Format(strBaseInfo, WeekNameToID(objItem.weekID), strTemp);
             }
-            strTotalTime = strTotalTime * 60;
+            intTotalTime = intTotalTime * 60;
             return strReturnInfo;
         }
 
@@ -465,32 +465,32 @@ namespace ConfigSetting
         /// </summary>
         private static string WeekNameToID(string strName)
         {
-            string strName1 = "";
+            string strID = "";
             switch (strName)
             {
                 case "星期一":
-                    strName1 = "1";
+                    strID = "1";
                     break;
                 case "星期二":
-                    strName1 = "2";
+                    strID = "2";
                     break;
                 case "星期三":
-                    strName1 = "3";
+                    strID = "3";
                     break;
                 case "星期四":
-                    strName1 = "4";
+                    strID = "4";
                     break;
                 case "星期五":
-                    strName1 = "5";
+                    strID = "5";
                     break;
                 case "星期六":
-                    strName1 = "6";
+                    strID = "6";
                     break;
                 case "星期日":
-                    strName1 = "7";
+                    strID = "7";
                     break;
             }
-            return strName1;
+            return strID;
         }
         #endregion
     }

@@ -76,7 +76,7 @@ namespace WelreTro.Tests
         public void Net_shops_are_listed()
         {
             Write("NetShop.xml", "<root><item jx=\"wb1\" url=\"http://localhost/1\" zh=\"一号网吧\" key=\"k1\" /></root>");
-            NetShop shop = Assert.Single(NetShopOperate.GetNetServerList());
+            NetShop shop = Assert.Single(NetShopOperate.GetNetShopList());
             Assert.Equal("wb1|http://localhost/1|一号网吧|k1", string.Join("|", shop.strCode, shop.strURL, shop.strName, shop.strKey));
         }
 

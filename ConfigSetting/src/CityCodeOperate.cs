@@ -49,7 +49,7 @@ namespace ConfigSetting
         /// </summary>
         public static bool UpdataEnableCityCode(CityCode objData)
         {
-            // The returned value is always false in the shown code.
+            // The returned value is always false.
             bool blnResult = false;
             string strFile = Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_CityCode);
             XmlDocument objDoc = new XmlDocument();

@@ -6,8 +6,7 @@ namespace ConfigSetting.Comm
     public class NetShop
     {
         /// <summary>
-        /// Plain data holder; nothing shown here reads or writes it, and all fields start at null
-        /// or zero.
+        /// Plain data holder filled by NetShopOperate; all fields start at null or zero.
         /// </summary>
         public string strCode
         {

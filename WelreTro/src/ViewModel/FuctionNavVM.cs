@@ -794,7 +794,7 @@ if (gameData.Count > 0)
 {
 GameLimitStart = gameData.Any(c => !c.IsEnabledItem) ? false : true;
 }
-ThreadPool.QueueUserWorkItem((param0) =>
+ThreadPool.QueueUserWorkItem((state) =>
 {
 foreach (var item in gameData)
 {
@@ -836,7 +836,7 @@ GameLimitDatas.Add(item);
 #region 公共方法
 private void GetCurrentDayData()
 {
-ThreadPool.QueueUserWorkItem((param0) =>
+ThreadPool.QueueUserWorkItem((state) =>
 {
 IsSelectedC = System.Windows.Visibility.Visible;
 //电脑时间设置
@@ -888,7 +888,7 @@ private void GetUrlData()
 {
 int load = ++urlDataLoad;
 List<DBObject_SexInfo> UrlData = ClientDB.GetSexInfoRecordTypeData(false);
-ThreadPool.QueueUserWorkItem((param0) =>
+ThreadPool.QueueUserWorkItem((state) =>
 {
 foreach (var item in UrlData)
 {
@@ -903,7 +903,7 @@ Thread.Sleep(1000);
 private void GetKeyWordData()
 {
 List<DBObject_SexInfo> keywordData = ClientDB.GetSexInfoRecordTypeData(true);
-ThreadPool.QueueUserWorkItem((param0) =>
+ThreadPool.QueueUserWorkItem((state) =>
 {
 foreach (var item in keywordData)
 {
@@ -1053,7 +1053,7 @@ GetCurrentDayData();
 break;
 case 1:
 // 手机详情
-ThreadPool.QueueUserWorkItem((param0) =>
+ThreadPool.QueueUserWorkItem((state) =>
 {
 List<string> ImageList = Directory.GetFiles(WelreTro.Comm.ConstObject.VideoDirectoryStr).ToList();
 int imgCount = 0;
@@ -1182,7 +1182,7 @@ if (KeyWordData.Count != 0)
 KeyWordData.Clear();
 }
 KeyWordChecked = ConfigSetting.SexFilterOperate.GetSexFilterIsEnable(ConfigSetting.SexFilterOperate.sexType.keyword);
-ThreadPool.QueueUserWorkItem((param0) =>
+ThreadPool.QueueUserWorkItem((state) =>
 {
 List<string> GetBlackNameList = ConfigSetting.SexFilterOperate.GetSexFilterListByType(ConfigSetting.SexFilterOperate.sexType.keyword);
 foreach (var item in GetBlackNameList)
@@ -1214,7 +1214,7 @@ if (BlackNameData.Count != 0)
 BlackNameData.Clear();
 }
 BlackNameChecked = ConfigSetting.SexFilterOperate.GetSexFilterIsEnable(ConfigSetting.SexFilterOperate.sexType.url);
-ThreadPool.QueueUserWorkItem((param0) =>
+ThreadPool.QueueUserWorkItem((state) =>
 {
 List<string> GetBlackNameList = ConfigSetting.SexFilterOperate.GetSexFilterListByType(ConfigSetting.SexFilterOperate.sexType.url);
 foreach (var item in GetBlackNameList)
@@ -2213,7 +2213,7 @@ void GetComputerPhoneSelectData()
 {
 if (LeftTabOnePart==0)
 {
-ThreadPool.QueueUserWorkItem((param0) =>
+ThreadPool.QueueUserWorkItem((state) =>
 {
 if (StartDateTime.CompareTo(EndDataTime) == 0 && StartDateTime.ToShortDateString() == DateTime.Now.ToShortDateString())
 {
@@ -2265,7 +2265,7 @@ ComputerImgCount = ImgConut / 2;
 }
 else
 {
-ThreadPool.QueueUserWorkItem((param0) =>
+ThreadPool.QueueUserWorkItem((state) =>
 {
 if (StartDateTime.CompareTo(EndDataTime) == 0 && StartDateTime.ToShortDateString() == DateTime.Now.ToShortDateString())
 {
@@ -2440,11 +2440,11 @@ if (KeyWordData.Where(c => c.ContentStr == addkeyword.Data).Count() > 0)
 {
 return;
 }
-SexSentitiveDataObject aloo = new SexSentitiveDataObject()
+SexSentitiveDataObject newKeyword = new SexSentitiveDataObject()
 {
 ContentStr = addkeyword.Data
 };
-KeyWordData.Add(aloo);
+KeyWordData.Add(newKeyword);
 SexFilterOperate.UpdataSexFilterConfig_Add(addkeyword.Data, SexFilterOperate.sexType.keyword);
 }
 }
@@ -2480,11 +2480,11 @@ if (BlackNameData.Where(c => c.ContentStr == addBlackName.Data).Count() > 0)
 {
 return;
 }
-SexSentitiveDataObject aloo = new SexSentitiveDataObject()
+SexSentitiveDataObject newBlackName = new SexSentitiveDataObject()
 {
 ContentStr = addBlackName.Data
 };
-BlackNameData.Add(aloo);
+BlackNameData.Add(newBlackName);
 //黑名单添加一条记录
 SexFilterOperate.UpdataSexFilterConfig_Add(addBlackName.Data, SexFilterOperate.sexType.url);
 }
@@ -2703,7 +2703,7 @@ dialog.Filter = "(*.exe)|*.exe";
 dialog.FilterIndex = 1;
 if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 {
-ThreadPool.QueueUserWorkItem((param0) =>
+ThreadPool.QueueUserWorkItem((state) =>
 {
 ListObject obj;
 for (int i = 0; i < dialog.FileNames.Length; i++)
@@ -2785,7 +2785,7 @@ public string GetMasterPwd { get; set; }
 public string GetChildPwd { get; set; }
 private void GetAccountData()
 {
-string XmlPath = WelreTro.Comm.ConstObject.strApplicationStartPath + "Config\\AccountConfig.xml";
+string XmlPath = WelreTro.Comm.ConstObject.strApplicationStartPath + ConfigSetting.ConstObject.strConfigFile_Account;
 if (File.Exists(XmlPath))
 {
 if (accountList.Count() != 0)

@@ -36,7 +36,7 @@ namespace WelreTro.Convert
         public object ConvertBack(object value, Type targetType, object parameter,
             System.Globalization.CultureInfo culture)
         {
-            return this.Convert(value, targetType, parameter, culture); ;
+            return this.Convert(value, targetType, parameter, culture);
         }
     }
 }

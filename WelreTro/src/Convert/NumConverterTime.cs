@@ -27,22 +27,22 @@ namespace WelreTro.Convert
 
             //小时
             int indexDot = time.IndexOf(".");
-            int strHours = int.Parse(time.Substring(0, indexDot).ToString());
+            int intHours = int.Parse(time.Substring(0, indexDot).ToString());
 
             //分钟
-            double strMinute = int.Parse(time.Substring(indexDot + 1).ToString()) * 0.6;
+            double dblMinute = int.Parse(time.Substring(indexDot + 1).ToString()) * 0.6;
 
-            if (strHours > 0 && strMinute > 0)
+            if (intHours > 0 && dblMinute > 0)
             {
-                strTime = string.Format("{0}小时{1}分钟", strHours, strMinute);
+                strTime = string.Format("{0}小时{1}分钟", intHours, dblMinute);
             }
-            else if (strHours == 0 && strMinute > 0)
+            else if (intHours == 0 && dblMinute > 0)
             {
-                strTime = string.Format("{0}分钟", strMinute);
+                strTime = string.Format("{0}分钟", dblMinute);
             }
-            else if (strHours > 0 && strMinute <= 0)
+            else if (intHours > 0 && dblMinute <= 0)
             {
-                strTime = string.Format("{0}小时", strHours);
+                strTime = string.Format("{0}小时", intHours);
             }
             else
             {
@@ -56,7 +56,7 @@ namespace WelreTro.Convert
             System.Globalization.CultureInfo culture)
         {
             // ConvertBack runs the same forward conversion.
-            return this.Convert(value, targetType, parameter, culture); ;
+            return this.Convert(value, targetType, parameter, culture);
         }
     }
 }
